@@ -148,14 +148,15 @@ namespace ConnectionTool
 
         public void DoDiscover()
         {
+            ssdp.Search();
         }
 
         private void MasterForm_Load(object sender, EventArgs e)
         {
             ssdp.NotifyPacketReceived += new Action<SsdpReceiver.SSDPPacket>(ssdp_NotifyPacketReceived);
-            IPAddress[] iplist = new IPAddress[]{ IPAddress.Parse("192.168.0.100"),IPAddress.Parse("192.168.130.30"),IPAddress.Parse("169.254.130.30")};
+            IPAddress[] iplist = System.Configuration.ConfigurationManager.AppSettings["StartupScanAddresses"].Split(',').Select(IPAddress.Parse).ToArray();
             // Wait 5000 first, then wait for any running search to end. Restarting from
-            // SearchFinished repeats the scan of these three fixed addresses for as long as the
+            // SearchFinished repeats the scan of the configured addresses for as long as the
             // form is open.
             Action startBFD = new Action(()=>{
                 Thread.Sleep(5000);
