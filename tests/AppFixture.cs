@@ -32,7 +32,7 @@ namespace ConnectionTool.Tests
             Form = Application.OpenForms.OfType<MasterForm>().First();
             // The startup scan fills the empty name box with the first device it lists; the
             // tests choose their devices after that.
-            WaitFor(() => ListEntries().Length >= 2);
+            WaitFor(() => ListEntries().Length >= 2, 40);
         }
 
         public void Dispose()
