@@ -90,11 +90,21 @@ namespace ConnectionTool.Tests
             return OnUi(() => Control<Label>("label_DeviceNameError").Text);
         }
 
-        /// <summary>Types a device name into the name box and waits until its checks settle.</summary>
+        /// <summary>
+        /// Types a device name into the name box, after clearing it so that the form reloads the
+        /// device, and waits until its checks settle.
+        /// </summary>
         public void ChooseDevice(string name, Func<bool> done)
         {
+            OnUi(() => Control<TextBox>("textBox_DeviceName").Text = "");
             OnUi(() => Control<TextBox>("textBox_DeviceName").Text = name);
             WaitFor(done);
+        }
+
+        public static string[] Requests(StandIn device)
+        {
+            lock (device.Requests)
+                return device.Requests.ToArray();
         }
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using DeviceStandIn;
 using Xunit;
 
 namespace ConnectionTool.Tests
@@ -27,19 +26,6 @@ namespace ConnectionTool.Tests
             return app.OnUi(() => app.Control<Control>(name).Text);
         }
 
-        /// <summary>Chooses the device afresh, so that the form reloads it.</summary>
-        private void Choose(string name, Func<bool> done)
-        {
-            app.ChooseDevice("", () => true);
-            app.ChooseDevice(name, done);
-        }
-
-        private static string[] Requests(StandIn device)
-        {
-            lock (device.Requests)
-                return device.Requests.ToArray();
-        }
-
         [Fact]
         public void Main_OpensTheMainWindowSubscribedToTheSsdpReceiverItHandsOver()
         {
@@ -60,7 +46,7 @@ namespace ConnectionTool.Tests
         {
             app.Heater.Parameters["1600/0"] = 55;
             app.Heater.Parameters["1640/0"] = 4;
-            Choose("127.0.0.2", () => Enabled("groupBox_1000") && Enabled("groupBox_TelNetParameters") && Enabled("groupBox_FloatThrough"));
+            app.ChooseDevice("127.0.0.2", () => Enabled("groupBox_1000") && Enabled("groupBox_TelNetParameters") && Enabled("groupBox_FloatThrough"));
             Assert.Equal(55, app.OnUi(() => app.Control<NumericUpDown>("numericUpDown_1000").Value));
             Assert.True(app.OnUi(() => app.Control<RadioButton>("radioButton_1040_4").Checked));
             Assert.Equal("127.0.0.2", Text("textBox_410"));
@@ -70,7 +56,7 @@ namespace ConnectionTool.Tests
             Assert.Equal("0.0.0.0", Text("textBox_Gateway"));
             Assert.False(app.OnUi(() => app.Control<CheckBox>("checkBox_DHCP").Checked));
 
-            Choose("127.0.0.3", () => Enabled("groupBox_APP_IP") && Enabled("groupBox_TelNetParameters"));
+            app.ChooseDevice("127.0.0.3", () => Enabled("groupBox_APP_IP") && Enabled("groupBox_TelNetParameters"));
             Assert.Equal("127.0.0.3", Text("textBox_410"));
             Assert.False(Enabled("groupBox_1000"));
             Assert.False(Enabled("groupBox_Relais"));
@@ -80,15 +66,15 @@ namespace ConnectionTool.Tests
         [Fact]
         public void ChoosingADevice_ShowsWhyItCannotBeReached()
         {
-            Choose("127.0.0.9", () => app.StatusText() == "TCP/USS failed");
+            app.ChooseDevice("127.0.0.9", () => app.StatusText() == "TCP/USS failed");
             Assert.False(Enabled("groupBox_Actions"));
-            Choose("no-such-device.invalid", () => app.StatusText() == "Not a DNS-Name, Not an IP-Adressformat.");
+            app.ChooseDevice("no-such-device.invalid", () => app.StatusText() == "Not a DNS-Name, Not an IP-Adressformat.");
         }
 
         [Fact]
         public void SendConfiguration_WritesWhatTheFormShows_AndNothingForAnAddressThatDoesNotParse()
         {
-            Choose("127.0.0.2", () => Enabled("groupBox_1000") && Enabled("groupBox_APP_IP"));
+            app.ChooseDevice("127.0.0.2", () => Enabled("groupBox_1000") && Enabled("groupBox_APP_IP"));
             app.OnUi(() =>
             {
                 app.Control<NumericUpDown>("numericUpDown_1000").Value = 70;
@@ -102,19 +88,19 @@ namespace ConnectionTool.Tests
             Assert.Equal(new decimal[] { 1, 1, 1 }, new[] { parameters["1644/0"], parameters["1644/1"], parameters["1644/2"] });
             Assert.Equal(new decimal[] { 127, 0, 0, 254 }, Enumerable.Range(0, 4).Select(i => parameters["414/" + i]));
 
-            int writes = Requests(app.Heater).Count(r => r.StartsWith("request: SET"));
+            int writes = AppFixture.Requests(app.Heater).Count(r => r.StartsWith("request: SET"));
             app.OnUi(() => app.Control<TextBox>("textBox_411").Text = "255.255.0.x");
             AppFixture.Click(app.Control<Button>("button_sendValues"));
             AppFixture.WaitFor(() => app.StatusText() == "ERROR: Incorrect Parameters");
             System.Threading.Thread.Sleep(500);
-            Assert.Equal(writes, Requests(app.Heater).Count(r => r.StartsWith("request: SET")));
+            Assert.Equal(writes, AppFixture.Requests(app.Heater).Count(r => r.StartsWith("request: SET")));
         }
 
         [Fact]
         public void SendValues_ChangesTheTelnetValuesInTheOrderIpSubnetGatewayDhcp()
         {
-            Choose("127.0.0.3", () => Enabled("groupBox_TelNetParameters"));
-            int before = Requests(app.Inverter).Length;
+            app.ChooseDevice("127.0.0.3", () => Enabled("groupBox_TelNetParameters"));
+            int before = AppFixture.Requests(app.Inverter).Length;
             app.OnUi(() =>
             {
                 app.Control<TextBox>("textBox_Subnetmask").Text = "255.255.0.0";
@@ -122,21 +108,21 @@ namespace ConnectionTool.Tests
                 app.Control<CheckBox>("checkBox_DHCP").Checked = true;
             });
             AppFixture.Click(app.Control<Button>("button_sendTelnetParameters"));
-            AppFixture.WaitFor(() => Requests(app.Inverter).Skip(before).Count(r => r.StartsWith("telnet ")) == 4);
+            AppFixture.WaitFor(() => AppFixture.Requests(app.Inverter).Skip(before).Count(r => r.StartsWith("telnet ")) == 4);
             Assert.Equal(new[] { "telnet IP = 127.0.0.3", "telnet Subnet = 255.255.0.0", "telnet Gateway = 127.0.0.1", "telnet DHCP = enable" },
-                Requests(app.Inverter).Skip(before).Where(r => r.StartsWith("telnet ")));
+                AppFixture.Requests(app.Inverter).Skip(before).Where(r => r.StartsWith("telnet ")));
         }
 
         [Fact]
         public void SetTime_GivesTheDeviceThePcsTime()
         {
-            Choose("127.0.0.2", () => Enabled("button_SetTime"));
+            app.ChooseDevice("127.0.0.2", () => Enabled("button_SetTime"));
             app.Heater.Time = "";
             AppFixture.Click(app.Control<Button>("button_SetTime"));
             AppFixture.WaitFor(() => app.Heater.Time != "");
             DateTime set = DateTime.ParseExact(app.Heater.Time, "dd.MM.yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             Assert.InRange((DateTime.Now - set).TotalSeconds, 0, 10);
-            Assert.Contains("request: RTP DORBETEC.GetTime", Requests(app.Heater));
+            Assert.Contains("request: RTP DORBETEC.GetTime", AppFixture.Requests(app.Heater));
             Form box = null;
             AppFixture.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
             AppFixture.Click(box.Controls.OfType<Button>().Single());

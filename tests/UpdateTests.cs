@@ -21,12 +21,6 @@ namespace ConnectionTool.Tests
             return app.OnUi(() => AppFixture.Field<Label>(form, "label_Status").Text);
         }
 
-        private bool Served(string request)
-        {
-            lock (app.Heater.Requests)
-                return app.Heater.Requests.Contains(request);
-        }
-
         /// <summary>Sets Updating up as button_update_Click does, with extra parameters from an open UpdateExtraParameter window.</summary>
         private Updating StartUpdate(string host, string filename, string extraParameters)
         {
@@ -53,7 +47,7 @@ namespace ConnectionTool.Tests
             Updating updating = StartUpdate("127.0.0.2", file, "--keep-settings");
             AppFixture.WaitFor(() => Status(updating) == "Update started successfully.");
             Assert.Equal(data, app.Heater.Files[Path.GetFileName(file)]);
-            Assert.True(Served("request: RTP DORBETEC.Update \"" + Path.GetFileName(file) + "\" --keep-settings"));
+            Assert.Contains("request: RTP DORBETEC.Update \"" + Path.GetFileName(file) + "\" --keep-settings", AppFixture.Requests(app.Heater));
 
             updating = StartUpdate("127.0.0.30", file, "");
             AppFixture.WaitFor(() => Status(updating).StartsWith("ERROR: "));
@@ -75,7 +69,7 @@ namespace ConnectionTool.Tests
             };
             Remove888 removing = click("127.0.0.2");
             AppFixture.WaitFor(() => Status(removing) == "Permanent error 888 removed.");
-            Assert.True(Served("request: RTP DORBETEC.RemoveError 888"));
+            Assert.Contains("request: RTP DORBETEC.RemoveError 888", AppFixture.Requests(app.Heater));
 
             removing = click("127.0.0.30");
             AppFixture.WaitFor(() => Status(removing).StartsWith("ERROR: "));
