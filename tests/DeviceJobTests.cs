@@ -1,7 +1,10 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
+using TellaTor;
 using Xunit;
 
 namespace ConnectionTool.Tests
@@ -39,6 +42,26 @@ namespace ConnectionTool.Tests
         {
             AppFixture.WaitFor(() => app.ListEntries().Contains("127.0.0.2 PvHeater SN:1001 MAC:00:11:22:33:44:55 FW:4.1.0")
                 && app.ListEntries().Contains("127.0.0.3 PvInverter SN:2002 MAC:00:11:22:33:44:66 FW:3.2.0"));
+        }
+
+        [Fact]
+        public void StartupScan_RaisesSearchFinishedOncePerScan()
+        {
+            int scans = 0, finishes = 0;
+            // Each scan pings the first configured address; it may finish before it sends the rest.
+            Action<IPAddress> started = ip => { if (ip.ToString() == "127.0.0.2") Interlocked.Increment(ref scans); };
+            Action finished = () => Interlocked.Increment(ref finishes);
+            // The form repeats its scan five seconds after each SearchFinished; counting starts in
+            // that pause and ends in the pause after the third scan.
+            AppFixture.WaitFor(() => !BruteForceDetection.IsRunning);
+            Thread.Sleep(500);
+            BruteForceDetection.SearchStartedFor += started;
+            BruteForceDetection.SearchFinished += finished;
+            AppFixture.WaitFor(() => scans >= 3 && !BruteForceDetection.IsRunning, 40);
+            Thread.Sleep(500);
+            BruteForceDetection.SearchStartedFor -= started;
+            BruteForceDetection.SearchFinished -= finished;
+            Assert.Equal(scans, finishes);
         }
 
         [Fact]

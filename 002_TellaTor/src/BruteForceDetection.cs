@@ -110,8 +110,8 @@ namespace TellaTor
 
                     IPAddress ipLocal = ip;
 
-                    // Runs once per ping, whatever the outcome. When the counter of outstanding
-                    // pings reaches zero the search counts as finished; if the loop has not yet
+                    // Runs once per ping, whatever the outcome. The run that brings the counter of
+                    // outstanding pings to zero finishes the search; if the loop has not yet
                     // incremented for the next address, this can happen before all addresses are
                     // sent.
                     Action<bool> finish = (foundIp) =>
@@ -121,7 +121,6 @@ namespace TellaTor
 
                         // Skipped once stopped, so after Stop the counter is never decremented and
                         // SearchFinished is not raised.
-                        Interlocked.Decrement(ref pingsToDo);
                         maxPings.Release();
 
                         if (foundIp)
@@ -175,7 +174,7 @@ namespace TellaTor
                         }
 
 
-                        if (pingsToDo == 0)
+                        if (Interlocked.Decrement(ref pingsToDo) == 0)
                         {
                             var se = SearchFinished;
                             // _stop is set before the handler runs so that a handler starting a
