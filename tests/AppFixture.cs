@@ -12,7 +12,8 @@ namespace ConnectionTool.Tests
     /// <summary>
     /// Starts the program through its own Main, as a user does, with a PvHeater stand-in on
     /// 127.0.0.2 and a PvInverter on 127.0.0.3, which the test App.config names for the startup
-    /// scan. These two do not announce themselves, so only the scan can list them.
+    /// scan beside 0.0.0.0, whose pings time out. The two do not announce themselves, so only the
+    /// scan can list them.
     /// </summary>
     public class AppFixture : IDisposable
     {

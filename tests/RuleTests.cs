@@ -47,6 +47,14 @@ namespace ConnectionTool.Tests
             served = ServeTelnet("127.0.0.21", "IP=1.2.3.4\r\n");
             Assert.Throws<AggregateException>(() => Telnet.GetProperties(IPAddress.Parse("127.0.0.21")).Wait());
             Assert.Equal(6, served());
+
+            // A peer that accepts but never answers ends the command with an empty reply.
+            var silent = new TcpListener(IPAddress.Parse("127.0.0.22"), 23);
+            silent.Start();
+            var command = Telnet.DoCommand(IPAddress.Parse("127.0.0.22"), "set");
+            Assert.True(command.Wait(10000));
+            Assert.Equal("", command.Result);
+            silent.Stop();
         }
 
         [Fact]

@@ -187,12 +187,15 @@ namespace TellaTor
                     Ping p = new Ping();
                     p.PingCompleted += (sender, e) =>
                     {
+                        p.Dispose();
                         Action action = null;
                         action = new Action(() =>
                         {
                             if (_stop)
                                 return;
-                            if (e.Error == null && !e.Cancelled)
+                            // A host that did not answer, or a ping that failed, leaves no reply
+                            // address to probe and counts as not found.
+                            if (e.Error == null && !e.Cancelled && e.Reply?.Status == IPStatus.Success)
                             {
                                 // Non-blocking attempt; blocking here would tie up thread-pool
                                 // threads while the probes that release slots are waiting for
@@ -235,6 +238,7 @@ namespace TellaTor
                                     }
                                     finally
                                     {
+                                        s.Close();
                                         maxSockets.Release();
                                     }
                                 });
@@ -326,7 +330,7 @@ namespace TellaTor
                         uint subnet = subnetIp & subnetMask;
                         uint max = (~subnetMask) & 0xffffffff;
                        
-                        for (long j = 1; j <= max - 1; j++)
+                        for (long j = 1; j <= (long)max - 1; j++)
                         {
                             long newip = IPAddress.HostToNetworkOrder((subnet | j) << 32);
                             IPAddress newaddr = new IPAddress(newip);

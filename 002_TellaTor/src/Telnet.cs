@@ -18,9 +18,9 @@ namespace TellaTor
         }
 
         /// <summary>
-        /// Reads until FinshedWhenMsWaited ms pass without new data after something was received.
-        /// Nothing at all received means it keeps polling forever. With allowEndWithShellGt it
-        /// returns as soon as the text ends in the "shell&gt; " prompt, with the prompt removed.
+        /// Reads until FinshedWhenMsWaited ms pass without new data, counted from the start while
+        /// nothing was received. With allowEndWithShellGt it returns as soon as the text ends in the
+        /// "shell&gt; " prompt, with the prompt removed. A read error returns an empty string.
         /// </summary>
         private static Task<string> GetTelnetAnswer(NetworkStream stream, int FinshedWhenMsWaited, bool allowEndWithShellGt = false)
         {
@@ -57,13 +57,10 @@ namespace TellaTor
                         }
                         else
                         {
-                            if (strAnswer.Length > 0)
+                            DateTime end = DateTime.Now;
+                            if (end.Subtract(start).TotalMilliseconds >= FinshedWhenMsWaited * 1)
                             {
-                                DateTime end = DateTime.Now;
-                                if (end.Subtract(start).TotalMilliseconds >= FinshedWhenMsWaited * 1)
-                                {
-                                    break;
-                                }
+                                break;
                             }
                         }
                     }
@@ -71,8 +68,8 @@ namespace TellaTor
                 }
                 catch
                 {
+                    return String.Empty;
                 }
-                return strAnswer;
             });
             return task;
         }
@@ -180,7 +177,7 @@ namespace TellaTor
                 }
                 try
                 {
-
+                    tcp.EndConnect(ar);
 
                     stream = tcp.GetStream();
                     Task<string> beginString = GetTelnetAnswer(stream, 500, false);
@@ -202,8 +199,7 @@ namespace TellaTor
                 }
                 finally
                 {
-                    if (tcp.Connected)
-                        tcp.Close();
+                    tcp.Close();
                 }
 
                 resultTask.Start();
