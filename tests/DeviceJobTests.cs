@@ -69,9 +69,11 @@ namespace ConnectionTool.Tests
         {
             app.Heater.Parameters["1600/0"] = 55;
             app.Heater.Parameters["1640/0"] = 4;
+            app.Heater.Parameters["1647/0"] = 95;
             app.ChooseDevice("127.0.0.2", () => Enabled("groupBox_1000") && Enabled("groupBox_TelNetParameters") && Enabled("groupBox_FloatThrough"));
             Assert.Equal(55, app.OnUi(() => app.Control<NumericUpDown>("numericUpDown_1000").Value));
             Assert.True(app.OnUi(() => app.Control<RadioButton>("radioButton_1040_4").Checked));
+            Assert.Equal(93, app.OnUi(() => app.Control<NumericUpDown>("numericUpDown_1647").Value));
             Assert.Equal("127.0.0.2", Text("textBox_410"));
             Assert.Equal("255.0.0.0", Text("textBox_411"));
             Assert.Equal("127.0.0.2", Text("textBox_staticIP"));
@@ -91,6 +93,8 @@ namespace ConnectionTool.Tests
         {
             app.ChooseDevice("127.0.0.9", () => app.StatusText() == "TCP/USS failed");
             Assert.False(Enabled("groupBox_Actions"));
+            // A ping to the loopback broadcast address fails at once, with no reply.
+            app.ChooseDevice("127.255.255.255", () => app.StatusText() == "Device not reachable");
             app.ChooseDevice("no-such-device.invalid", () => app.StatusText() == "Not a DNS-Name, Not an IP-Adressformat.");
         }
 
@@ -117,6 +121,19 @@ namespace ConnectionTool.Tests
             AppFixture.WaitFor(() => app.StatusText() == "ERROR: Incorrect Parameters");
             System.Threading.Thread.Sleep(500);
             Assert.Equal(writes, AppFixture.Requests(app.Heater).Count(r => r.StartsWith("request: SET")));
+
+            // A parameter that the device lacks fails the send; auto-flushing is enabled again and
+            // the connection closed.
+            app.OnUi(() => app.Control<TextBox>("textBox_411").Text = "255.0.0.0");
+            lock (parameters)
+                parameters.Remove("1644/2");
+            int before = AppFixture.Requests(app.Heater).Length;
+            AppFixture.Click(app.Control<Button>("button_sendValues"));
+            AppFixture.WaitFor(() => app.StatusText() == "ERROR: Error in sending parameters");
+            lock (parameters)
+                parameters["1644/2"] = 1;
+            Assert.Contains("request: RTP DORBETEC.PARAM_AutoFlushing_Enable", AppFixture.Requests(app.Heater).Skip(before).SkipWhile(r => r != "request: GET 1644 2"));
+            AppFixture.WaitFor(() => app.Heater.Connections == 0);
         }
 
         [Fact]
@@ -148,6 +165,7 @@ namespace ConnectionTool.Tests
             Assert.Contains("request: RTP DORBETEC.GetTime", AppFixture.Requests(app.Heater));
             Form box = null;
             AppFixture.WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
+            AppFixture.WaitFor(() => app.Heater.Connections == 0);
             AppFixture.Click(box.Controls.OfType<Button>().Single());
         }
 

@@ -19,7 +19,7 @@ namespace ConnectionTool
             // These handlers are attached before InitializeComponent and use BeginInvoke, because
             // the scanner raises its events on other threads.
             BruteForceDetection.IpFound += new Action<IPAddress, BruteForceDetection.FoundIpInfo>(BruteForceDetection_IpFound);
-            BruteForceDetection.SearchFinished += new Action(() =>
+            BruteForceDetection.SearchFinished += enableScanButton = new Action(() =>
             {
                 button_scanNetwork.BeginInvoke(new Action(() =>
                 {
@@ -34,7 +34,7 @@ namespace ConnectionTool
             errorToolTip.ShowAlways = true;
             errorToolTip.AutoPopDelay = 5000;
 
-            BruteForceDetection.SearchStartedFor += new Action<IPAddress>((IPAddress ip) =>
+            BruteForceDetection.SearchStartedFor += showScannedAddress = new Action<IPAddress>((IPAddress ip) =>
             {
                 listBox_Devices.BeginInvoke(new Action(() =>
                 {
@@ -166,7 +166,7 @@ namespace ConnectionTool
                 BruteForceDetection.Start(iplist);
             });
             Task.Factory.StartNew(startBFD);
-            BruteForceDetection.SearchFinished += new Action(() => {
+            BruteForceDetection.SearchFinished += restartStartupScan = new Action(() => {
                 Task.Factory.StartNew(startBFD);
             });
             DoDiscover();
@@ -179,7 +179,14 @@ namespace ConnectionTool
             // removes the earlier subscription.
             ssdp.NotifyPacketReceived -= new Action<SsdpReceiver.SSDPPacket>(ssdp_NotifyPacketReceived);
             BruteForceDetection.IpFound -= new Action<IPAddress, BruteForceDetection.FoundIpInfo>(BruteForceDetection_IpFound);
+            BruteForceDetection.SearchFinished -= enableScanButton;
+            BruteForceDetection.SearchFinished -= restartStartupScan;
+            BruteForceDetection.SearchStartedFor -= showScannedAddress;
         }
+
+        // The scanner's lambda handlers, kept so that closing the form can remove them.
+        Action enableScanButton, restartStartupScan;
+        Action<IPAddress> showScannedAddress;
 
         static IPAddress LOCATION2IP(string LOCATION)
         {
@@ -226,13 +233,14 @@ namespace ConnectionTool
 						
 						System.Action<System.Threading.Tasks.Task<System.Collections.Generic.IDictionary<string, string>>> readDeviceInfo = new System.Action<System.Threading.Tasks.Task<System.Collections.Generic.IDictionary<string, string>>> (
 							(Task<IDictionary<string,string>> propTask) => {
+                                    ComDLL.Device.Device device1 = null;
                                     try
                                     {
 
                                         ComDLL.Device.ConnectionManager cm = ComDLL.Device.ConnectionManager.Instance;
                                         ComDLL.Device.IProtocolManager protocolManager = cm.GetProtocolManager(device.IPAddress.ToString(), 21063);
 
-                                        ComDLL.Device.Device device1 = new ComDLL.Device.Device(protocolManager);
+                                        device1 = new ComDLL.Device.Device(protocolManager);
                                         device1.Connect(false);
                                         string SN = device1.Properties.SerialNumber;
                                         string FW = device1.Properties.FirmwareVersion.PackageVersion;
@@ -247,6 +255,7 @@ namespace ConnectionTool
                                         // "error" is shown as the serial number when the device
                                         // could not be queried.
                                         device.SerialNumber = "error";
+                                        try { device1?.Disconnect(); } catch { }
 
                                     }
 								device.Properties = propTask.Result;
@@ -492,7 +501,7 @@ namespace ConnectionTool
                     SetLabel_DeviceNameError(checkString, "Checking " + portName + "...");
                     try
                     {
-                        using (System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp))
+                        using (System.Net.Sockets.Socket socket = new System.Net.Sockets.Socket(ip.AddressFamily, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp))
                         {
                             socket.Connect(new IPEndPoint(ip, port));
                         }
@@ -519,15 +528,19 @@ namespace ConnectionTool
                     var pingSender = new Ping();
                     pingSender.PingCompleted += new PingCompletedEventHandler((object o, PingCompletedEventArgs ee) =>
                     {
-                        if (ee.Reply.Status == IPStatus.Success)
+                        pingSender.Dispose();
+                        // A ping that failed has no reply; like a send that throws, it is not
+                        // repeated.
+                        bool replied = ee.Error == null && ee.Reply != null;
+                        if (replied && ee.Reply.Status == IPStatus.Success)
                         {
                             Task.Factory.StartNew<bool>(CheckOpenPorts);
                             return;
                         }
                         SetLabel_DeviceNameError(checkString, "Device not reachable");
-                        if (checkString == text2Check)
+                        if (replied && checkString == text2Check)
                         {
-                            // A failed ping starts a new ping for as long as the input is
+                            // An unanswered ping starts a new ping for as long as the input is
                             // unchanged. The device is polled until it answers or the user types
                             // something else.
                             Task.Factory.StartNew(checkForPingAction);
@@ -591,19 +604,22 @@ namespace ConnectionTool
             textBox_Debug.Text = "";
             IPAddress ip = groupBox_Actions.Tag as IPAddress;
             string f = ip.ToString();
+            // The values are read here, on the UI thread; the continuations run on pool threads.
+            string subnet = textBox_Subnetmask.Text, gateway = textBox_Gateway.Text;
+            bool dhcp = checkBox_DHCP.Checked;
             var t = Telnet.DoCommand(ip, "set IP " + textBox_staticIP.Text);
             t.ContinueWith((task) => { textBox_Debug.Text += (task.Result); }, context);
             t.ContinueWith((task) =>
             {
-                var t2 = Telnet.DoCommand(ip, "set Subnet " + textBox_Subnetmask.Text);
+                var t2 = Telnet.DoCommand(ip, "set Subnet " + subnet);
                 t2.ContinueWith((t2task) => { textBox_Debug.Text += (t2task.Result); }, context);
                 t2.ContinueWith((t2task) =>
                 {
-                    var t3 = Telnet.DoCommand(ip, "set Gateway " + textBox_Gateway.Text);
+                    var t3 = Telnet.DoCommand(ip, "set Gateway " + gateway);
                     t3.ContinueWith((t3task) => { textBox_Debug.Text += (t3task.Result); }, context);
                     t3.ContinueWith((t3task) =>
                     {
-                        Task<string> t4 = Telnet.DoCommand(ip, "set DHCP " + (checkBox_DHCP.Checked ? "enable" : "disable"));
+                        Task<string> t4 = Telnet.DoCommand(ip, "set DHCP " + (dhcp ? "enable" : "disable"));
                         t4.ContinueWith((t4task) => { textBox_Debug.Text += (t4task.Result); }, context);
                     });
 
@@ -789,7 +805,7 @@ namespace ConnectionTool
                                     if (enable1646)
                                     {
                                         this.checkBox_1646.Checked = par1646switchedOn;
-                                        this.numericUpDown_1647.Value = (decimal)par1647;
+                                        this.numericUpDown_1647.Value = Math.Max(Math.Min((decimal)par1647, numericUpDown_1647.Maximum), numericUpDown_1647.Minimum);
                                         groupBox_FloatThrough.Enabled = true;
                                     }
                                 }));
@@ -848,11 +864,13 @@ namespace ConnectionTool
 
                 Action action = new Action(() =>
                 {
+                    ComDLL.Device.IProtocolManager protocolManager = null;
+                    ComDLL.Device.Device device = null;
                     try
                     {
                         ComDLL.Device.ConnectionManager cm = ComDLL.Device.ConnectionManager.Instance;
-                        ComDLL.Device.IProtocolManager protocolManager = cm.GetProtocolManager((Byte)0,this.text2Check, 21062);
-                        ComDLL.Device.Device device = new ComDLL.Device.Device(protocolManager);
+                        protocolManager = cm.GetProtocolManager((Byte)0,this.text2Check, 21062);
+                        device = new ComDLL.Device.Device(protocolManager);
                         device.Connect(false);
 
 
@@ -983,6 +1001,9 @@ namespace ConnectionTool
                     }
                     catch
                     {
+                        // Auto-flushing is enabled again and the connection closed, as on success.
+                        try { protocolManager?.RtpProtocol.SendRtpCommand("DORBETEC.PARAM_AutoFlushing_Enable"); } catch { }
+                        try { device?.Disconnect(); } catch { }
                         this.SetLabel_DeviceNameError(this.text2Check, "ERROR: Error in sending parameters");
                     }
                 }
@@ -1076,22 +1097,25 @@ namespace ConnectionTool
             Action action = new System.Action(() =>
             {
                 //set time to Date in Device.SetTime
+                ComDLL.Device.Device device = null;
                 try
                 {
                     ComDLL.Device.ConnectionManager cm = ComDLL.Device.ConnectionManager.Instance;
                     ComDLL.Device.IProtocolManager protocolManager = cm.GetProtocolManager((Byte)0, this.text2Check, 21062);
 
-                    ComDLL.Device.Device device = new ComDLL.Device.Device(protocolManager);
+                    device = new ComDLL.Device.Device(protocolManager);
                     device.Connect(false);
                     // Sends the PC's local time in the form "dd.MM.yyyy HH:mm:ss", for example
                     // "05.03.2024 14:07:09".
                     string dateTime = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss");
                     protocolManager.RtpProtocol.SendRtpCommand("DORBETEC.SetTime \"" + dateTime + "\"");
                     protocolManager.RtpProtocol.SendRtpCommand("DORBETEC.GetTime");
+                    device.Disconnect();
                     MessageBox.Show("PV Heater time set succesfull!");
                 }
                 catch
                 {
+                    try { device?.Disconnect(); } catch { }
                     MessageBox.Show("Time set error!");
                 }
             });
