@@ -6,7 +6,7 @@ cd "$(dirname "$0")/.." || exit 1
 export SCAN_ADDRESSES="${SCAN_ADDRESSES:-127.0.0.2,127.0.0.3}" MONO_IOMAP=all
 exec unshare -n bash -c '
 ip link set lo up; ip link set lo multicast on; ip route add 224.0.0.0/4 dev lo
-bin=001_ConnectionTool/bin/Debug/net48
+bin=ConnectionTool/bin/Debug/net48
 sed -i "s/\(key=\"StartupScanAddresses\" value=\)\"[^\"]*\"/\1\"$SCAN_ADDRESSES\"/" $bin/ConnectionTool.exe.config
 standin="mono stubs/DeviceStandIn/bin/Debug/net48/DeviceStandIn.exe"
 $standin --address 127.0.0.2 --type PvHeater --serial 1001 --firmware 4.1.0 --mac 00:11:22:33:44:55 &
