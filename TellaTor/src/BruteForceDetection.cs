@@ -108,8 +108,6 @@ namespace TellaTor
                     if (_stop)
                         return;
 
-                    IPAddress ipLocal = ip;
-
                     // Runs once per ping, whatever the outcome. The run that brings the counter of
                     // outstanding pings to zero finishes the search; if the loop has not yet
                     // incremented for the next address, this can happen before all addresses are
@@ -135,7 +133,7 @@ namespace TellaTor
                                 try
                                 {
                                     ConnectionManager cm = ConnectionManager.Instance;
-                                    IProtocolManager pm = cm.GetProtocolManager(ipLocal.ToString(), 21063);
+                                    IProtocolManager pm = cm.GetProtocolManager(ip.ToString(), 21063);
                                     di = new Device(pm);
                                     bool connected = di.Connect(false);
                                     if (connected)
@@ -164,7 +162,7 @@ namespace TellaTor
 
                                 if( version != null)
                                 {
-                                    IpFound?.Invoke(ipLocal, new FoundIpInfo{ firmwarepackageversion = version, serialnumber=serialno, mac=mac, devtype=type});                                    
+                                    IpFound?.Invoke(ip, new FoundIpInfo{ firmwarepackageversion = version, serialnumber=serialno, mac=mac, devtype=type});                                    
                                 }
                             }
                             catch
@@ -176,11 +174,10 @@ namespace TellaTor
 
                         if (Interlocked.Decrement(ref pingsToDo) == 0)
                         {
-                            var se = SearchFinished;
                             // _stop is set before the handler runs so that a handler starting a
                             // new scan is not cancelled by this one.
                             _stop = true;
-                            se?.Invoke();
+                            SearchFinished?.Invoke();
                         }
                     };
 
@@ -200,9 +197,7 @@ namespace TellaTor
                                 // Non-blocking attempt; blocking here would tie up thread-pool
                                 // threads while the probes that release slots are waiting for
                                 // them.
-                                bool iGot = maxSockets.WaitOne(0);
-                              
-                                if(!iGot)
+                                if (!maxSockets.WaitOne(0))
                                 {
                                     Task.Factory.StartNew(action, TaskCreationOptions.PreferFairness);
                                     return;
@@ -260,8 +255,7 @@ namespace TellaTor
 
                     while( true )
                     {
-                        float loadNow = ProcessorLoadGleit;
-                        if (loadNow < 75f)
+                        if (ProcessorLoadGleit < 75f)
                             break;
                         // Holds back new pings while the smoothed CPU load is at or above 75%.
                         Thread.Sleep(50);
@@ -272,12 +266,10 @@ namespace TellaTor
 
                     p.SendAsync(ip, 250, buffer, po, null);
 
-                    var startIpFor = SearchStartedFor;
-                    startIpFor?.Invoke(ip);
+                    SearchStartedFor?.Invoke(ip);
                 }
 
-                var st = AllSearchStarted;
-                st?.Invoke();
+                AllSearchStarted?.Invoke();
             });
         }
 
@@ -288,8 +280,8 @@ namespace TellaTor
                 // IPv4 addresses are turned into host-order integers so that the range can be
                 // counted up; from must not be above to, otherwise nothing is yielded. IPv6 input
                 // yields nothing.
-                uint fromInt = (uint)(IPAddress.HostToNetworkOrder((long)from.Address) >> 32);
-                uint toInt = (uint)(IPAddress.HostToNetworkOrder((long)to.Address) >> 32);
+                uint fromInt = (uint)(IPAddress.HostToNetworkOrder(from.Address) >> 32);
+                uint toInt = (uint)(IPAddress.HostToNetworkOrder(to.Address) >> 32);
 
                 for (long i = fromInt; i <= toInt; i++)
                 {
@@ -324,8 +316,8 @@ namespace TellaTor
 
                         IPAddress mask = ipu.IPv4Mask;
 
-                        uint subnetMask = (uint)(IPAddress.HostToNetworkOrder((long)mask.Address) >> 32);
-                        uint subnetIp = (uint)(IPAddress.HostToNetworkOrder((long)ip.Address) >> 32);
+                        uint subnetMask = (uint)(IPAddress.HostToNetworkOrder(mask.Address) >> 32);
+                        uint subnetIp = (uint)(IPAddress.HostToNetworkOrder(ip.Address) >> 32);
 
                         uint subnet = subnetIp & subnetMask;
                         uint max = (~subnetMask) & 0xffffffff;

@@ -24,7 +24,7 @@ namespace TellaTor
         /// </summary>
         private static Task<string> GetTelnetAnswer(NetworkStream stream, int FinshedWhenMsWaited, bool allowEndWithShellGt = false)
         {
-            Task<string> task = Task.Factory.StartNew(() =>
+            return Task.Factory.StartNew(() =>
             {
                 string strAnswer = String.Empty;
 
@@ -43,8 +43,7 @@ namespace TellaTor
                         if (bytesRead > 0)
                         {
                             start = DateTime.Now;
-                            string strCommand = Encoding.ASCII.GetString(answer, 0, bytesRead);
-                            strAnswer += strCommand;
+                            strAnswer += Encoding.ASCII.GetString(answer, 0, bytesRead);
                             // Without the prompt check, only the quiet timeout ends the read.
                             if (!allowEndWithShellGt)
                                 continue;
@@ -57,8 +56,7 @@ namespace TellaTor
                         }
                         else
                         {
-                            DateTime end = DateTime.Now;
-                            if (end.Subtract(start).TotalMilliseconds >= FinshedWhenMsWaited * 1)
+                            if (DateTime.Now.Subtract(start).TotalMilliseconds >= FinshedWhenMsWaited)
                             {
                                 break;
                             }
@@ -71,7 +69,6 @@ namespace TellaTor
                     return String.Empty;
                 }
             });
-            return task;
         }
 
         /// <summary>
@@ -188,9 +185,9 @@ namespace TellaTor
 
                     SendCommand(stream, command);
 
-                    Task<string> voltageValue = GetTelnetAnswer(stream, 2000, true);
-                    voltageValue.Wait();
-                    resultText = voltageValue.Result;
+                    Task<string> commandAnswer = GetTelnetAnswer(stream, 2000, true);
+                    commandAnswer.Wait();
+                    resultText = commandAnswer.Result;
 
                 }
                 catch
@@ -206,7 +203,7 @@ namespace TellaTor
             };
 
 
-            Task createTask = Task.Factory.StartNew(() =>
+            Task.Factory.StartNew(() =>
             {
                 tcp = new TcpClient();
                 tcp.SendTimeout = 500;
