@@ -49,24 +49,24 @@ namespace ConnectionTool
             // A LOCATION line is built so that hits from the address scan go through the same
             // LOCATION2IP path as SSDP announcements.
             packet.LOCATION = string.Format("LOCATION:http://{0}:80\r\n", ip.ToString());
-            string s1 = "?";
-            string s2 = "?";
+            string deviceType = "?";
+            string application = "?";
             // The first character of the firmware package version picks the type shown: '3' means
             // PvInverter and '4' means PvHeater. Any other value shows "?". An empty version
             // string throws here.
             if (info.firmwarepackageversion[0]=='3')
             {
-                s1 = "PvInverter";
-                s2 = "Application";
+                deviceType = "PvInverter";
+                application = "Application";
 
             }
             if (info.firmwarepackageversion[0]=='4')
             {
-                s1 = "PvHeater";
-                s2 = "Application";
+                deviceType = "PvHeater";
+                application = "Application";
 
             }
-            this.UpdateListBasedOnNewInternetInfo(string.Empty,s1,s2, packet);
+            this.UpdateListBasedOnNewInternetInfo(string.Empty,deviceType,application, packet);
         }
 
         /// <summary>
@@ -229,22 +229,20 @@ namespace ConnectionTool
                         // number and firmware version.
                         var p = Telnet.GetProperties(device.IPAddress);
 
-						System.Threading.Tasks.Task<System.Collections.Generic.IDictionary<string, string> > s = p;
-						
 						System.Action<System.Threading.Tasks.Task<System.Collections.Generic.IDictionary<string, string>>> readDeviceInfo = new System.Action<System.Threading.Tasks.Task<System.Collections.Generic.IDictionary<string, string>>> (
 							(Task<IDictionary<string,string>> propTask) => {
-                                    ComDLL.Device.Device device1 = null;
+                                    ComDLL.Device.Device comDevice = null;
                                     try
                                     {
 
                                         ComDLL.Device.ConnectionManager cm = ComDLL.Device.ConnectionManager.Instance;
                                         ComDLL.Device.IProtocolManager protocolManager = cm.GetProtocolManager(device.IPAddress.ToString(), 21063);
 
-                                        device1 = new ComDLL.Device.Device(protocolManager);
-                                        device1.Connect(false);
-                                        string SN = device1.Properties.SerialNumber;
-                                        string FW = device1.Properties.FirmwareVersion.PackageVersion;
-                                        device1.Disconnect();
+                                        comDevice = new ComDLL.Device.Device(protocolManager);
+                                        comDevice.Connect(false);
+                                        string SN = comDevice.Properties.SerialNumber;
+                                        string FW = comDevice.Properties.FirmwareVersion.PackageVersion;
+                                        comDevice.Disconnect();
 
                                         device.SerialNumber = SN;
                                         device.FwVersion = FW;
@@ -255,7 +253,7 @@ namespace ConnectionTool
                                         // "error" is shown as the serial number when the device
                                         // could not be queried.
                                         device.SerialNumber = "error";
-                                        try { device1?.Disconnect(); } catch { }
+                                        try { comDevice?.Disconnect(); } catch { }
 
                                     }
 								device.Properties = propTask.Result;
@@ -267,7 +265,7 @@ namespace ConnectionTool
 										listBox_Devices.Items.Add (device);
 								}));
 							});
-                        s.ContinueWith(readDeviceInfo);
+                        p.ContinueWith(readDeviceInfo);
 
                         // The first device found fills an empty name box. That raises TextChanged,
                         // which starts the connection check for it.
@@ -452,14 +450,14 @@ namespace ConnectionTool
                         groupBox_TelNetParameters.Tag = dictionary;
                         groupBox_TelNetParameters.Enabled = true;
                     }
-                    catch { int d = 0; ++d;  }
+                    catch { }
                 }));
                 DisableLabel_DeviceNameError(checkString);
                 return false;
             };
 
 
-            Byte[] pingTimeoutBuf = new Byte[] { 1,2,3 };
+            Byte[] pingBuffer = new Byte[] { 1,2,3 };
             PingOptions pingoptions = new PingOptions(10, true);
 
             // The outcome of the port check is published through this completion source so that
@@ -547,7 +545,7 @@ namespace ConnectionTool
                         }
                     });
                     // Ping with a 250 timeout, a 3-byte payload, TTL 10 and don't-fragment set.
-                    pingSender.SendAsync(ip, 250, pingTimeoutBuf, pingoptions, null);
+                    pingSender.SendAsync(ip, 250, pingBuffer, pingoptions, null);
                 }
                 catch
                 {
@@ -563,9 +561,9 @@ namespace ConnectionTool
                 }
             });
 
-            CheckOpenPortsResult.Task.ContinueWith(ipTask =>
+            CheckOpenPortsResult.Task.ContinueWith(portsTask =>
             {
-                if (ipTask.Result)
+                if (portsTask.Result)
                 {
                     // LoadParametersInToForm returns a task that has not been started, so it must
                     // be started here.
@@ -603,7 +601,6 @@ namespace ConnectionTool
 
             textBox_Debug.Text = "";
             IPAddress ip = groupBox_Actions.Tag as IPAddress;
-            string f = ip.ToString();
             // The values are read here, on the UI thread; the continuations run on pool threads.
             string subnet = textBox_Subnetmask.Text, gateway = textBox_Gateway.Text;
             bool dhcp = checkBox_DHCP.Checked;
@@ -677,7 +674,7 @@ namespace ConnectionTool
 					try
 					{
                         ComDLL.Device.ConnectionManager cm = ComDLL.Device.ConnectionManager.Instance;
-                        ComDLL.Device.IProtocolManager protocolManager = cm.GetProtocolManager((Byte)0,ipAddress, 21062);
+                        ComDLL.Device.IProtocolManager protocolManager = cm.GetProtocolManager(0,ipAddress, 21062);
                         ComDLL.Device.Device device = new ComDLL.Device.Device(protocolManager);
                         try
                         {
@@ -695,14 +692,14 @@ namespace ConnectionTool
 							ComDLL.Device.DeviceParameters.ParameterValue pv1042_0 = null;
                             try
                             {
-								pv1040_0 = device.Parameters.GetParameterValue((ushort)1640, (ushort)0); // preferred function relais 1
-                                pv1043_0 = Convert.ToByte(device.Parameters.GetParameterValue((ushort)1643, (ushort)0).Value); // enable Switch
-                                pv1644_0 = Convert.ToByte(device.Parameters.GetParameterValue((ushort)1644, (ushort)0).Value); // one string
-								pv = device.Parameters.GetParameterValue((ushort)1600, (ushort)0); // WATER_TEMP_SWITCH_OFF
-                                pv1041_1 = device.Parameters.GetParameterValue((ushort)1641, (ushort)1); // POWER_LOW_DEACT 
-                                pv1041_0 = device.Parameters.GetParameterValue((ushort)1641, (ushort)0); // POWER_LOW_ACT
-                                pv1042_1 = device.Parameters.GetParameterValue((ushort)1642, (ushort)1); // TEMP_LOW_DEACT
-                                pv1042_0 = device.Parameters.GetParameterValue((ushort)1642, (ushort)0); // TEMP_LOW_ACT
+								pv1040_0 = device.Parameters.GetParameterValue(1640, 0); // preferred function relais 1
+                                pv1043_0 = Convert.ToByte(device.Parameters.GetParameterValue(1643, 0).Value); // enable Switch
+                                pv1644_0 = Convert.ToByte(device.Parameters.GetParameterValue(1644, 0).Value); // one string
+								pv = device.Parameters.GetParameterValue(1600, 0); // WATER_TEMP_SWITCH_OFF
+                                pv1041_1 = device.Parameters.GetParameterValue(1641, 1); // POWER_LOW_DEACT 
+                                pv1041_0 = device.Parameters.GetParameterValue(1641, 0); // POWER_LOW_ACT
+                                pv1042_1 = device.Parameters.GetParameterValue(1642, 1); // TEMP_LOW_DEACT
+                                pv1042_0 = device.Parameters.GetParameterValue(1642, 0); // TEMP_LOW_ACT
                                 pvheaterparams = true;
                             }
                             catch
@@ -869,7 +866,7 @@ namespace ConnectionTool
                     try
                     {
                         ComDLL.Device.ConnectionManager cm = ComDLL.Device.ConnectionManager.Instance;
-                        protocolManager = cm.GetProtocolManager((Byte)0,this.text2Check, 21062);
+                        protocolManager = cm.GetProtocolManager(0,this.text2Check, 21062);
                         device = new ComDLL.Device.Device(protocolManager);
                         device.Connect(false);
 
@@ -883,12 +880,12 @@ namespace ConnectionTool
 
 
 							this.SetLabel_DeviceNameError (this.text2Check, "Sending Float Through Switched On");
-							var ppv1646 = device.Parameters.GetParameterValue((ushort)1646, 0);
+							var ppv1646 = device.Parameters.GetParameterValue(1646, 0);
 							ppv1646.Value = pv_1646 ? 1 : 0;
 							device.WriteParameterValue(ppv1646, 12000);
 
 							this.SetLabel_DeviceNameError(this.text2Check, "Sending Float Through Output Temperature");
-							var ppv1647 = device.Parameters.GetParameterValue((ushort)1647, 0);
+							var ppv1647 = device.Parameters.GetParameterValue(1647, 0);
 							ppv1647.Value = pv_1647;
 							device.WriteParameterValue(ppv1647, 12000);
 						}
@@ -910,44 +907,44 @@ namespace ConnectionTool
 							pv1000.Value = pv_1000-1;
 							device.WriteParameterValue(pv1000, 12000);
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending Relais Function");
-							var ppv1040 = device.Parameters.GetParameterValue((ushort)1640, 0);
+							var ppv1040 = device.Parameters.GetParameterValue(1640, 0);
 							ppv1040.Value = pv_1040;
 							device.WriteParameterValue(ppv1040, 12000);
 
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending Lower Power Threshold");
-							var ppv1041_1 = device.Parameters.GetParameterValue((ushort)1641, 1);
+							var ppv1041_1 = device.Parameters.GetParameterValue(1641, 1);
 							ppv1041_1.Value = pv_1041_1;
 							device.WriteParameterValue(ppv1041_1, 12000);
 
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending Upper Power Threshold");
-							var ppv1041_0 = device.Parameters.GetParameterValue((ushort)1641, 0);
+							var ppv1041_0 = device.Parameters.GetParameterValue(1641, 0);
 							ppv1041_0.Value = pv_1041_0;
 							device.WriteParameterValue(ppv1041_0, 12000);
 
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending Lower Temp Threshold");
-							var ppv1042_0 = device.Parameters.GetParameterValue((ushort)1642, 0);
+							var ppv1042_0 = device.Parameters.GetParameterValue(1642, 0);
 							ppv1042_0.Value = pv_1042_0;
 							device.WriteParameterValue(ppv1042_0, 12000);
 
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending Upper Temp Threshold");
-							var ppv1042_1 = device.Parameters.GetParameterValue((ushort)1642, 1);
+							var ppv1042_1 = device.Parameters.GetParameterValue(1642, 1);
 							ppv1042_1.Value = pv_1042_1;
 							device.WriteParameterValue(ppv1042_1, 12000);
 							
 							this.SetLabel_DeviceNameError(this.text2Check, "Sending EnableSwitch");
-							var ppv1043_0 = device.Parameters.GetParameterValue((ushort)1643, 0);
+							var ppv1043_0 = device.Parameters.GetParameterValue(1643, 0);
 							ppv1043_0.Value = pv_1043_0;
 							device.WriteParameterValue(ppv1043_0, 12000);
 
 							this.SetLabel_DeviceNameError(this.text2Check, "Sending One String");
-							var ppv1644_0 = device.Parameters.GetParameterValue((ushort)1644, 0);
+							var ppv1644_0 = device.Parameters.GetParameterValue(1644, 0);
 							ppv1644_0.Value = pv_1644_0;
 							device.WriteParameterValue(ppv1644_0, 12000);
 							// The one-string flag is written to indices 0, 1 and 2 of 1644.
-							ppv1644_0 = device.Parameters.GetParameterValue((ushort)1644, 1);
+							ppv1644_0 = device.Parameters.GetParameterValue(1644, 1);
 							ppv1644_0.Value = pv_1644_0;
 							device.WriteParameterValue(ppv1644_0, 12000);
-							ppv1644_0 = device.Parameters.GetParameterValue((ushort)1644, 2);
+							ppv1644_0 = device.Parameters.GetParameterValue(1644, 2);
 							ppv1644_0.Value = pv_1644_0;
 							device.WriteParameterValue(ppv1644_0, 12000);
                         }
@@ -956,21 +953,21 @@ namespace ConnectionTool
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending Ip-Address");
                             for (byte i = 0; i < pv_410.Length; ++i)
                             {
-								var ppv = device.Parameters.GetParameterValue((ushort)410, i);
+								var ppv = device.Parameters.GetParameterValue(410, i);
 								ppv.Value = pv_410[i];
 								device.WriteParameterValue(ppv, 12000);
                             }
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending Subnetmask");
                             for (byte i = 0; i < pv_411.Length; ++i)
                             {
-								var ppv = device.Parameters.GetParameterValue((ushort)411, i);
+								var ppv = device.Parameters.GetParameterValue(411, i);
 								ppv.Value = pv_411[i];
 								device.WriteParameterValue(ppv, 12000);
                             }
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending Gateway");
                             for (byte i = 0; i < pv_414.Length; ++i)
                             {
-								var ppv = device.Parameters.GetParameterValue((ushort)414, i);
+								var ppv = device.Parameters.GetParameterValue(414, i);
 								ppv.Value = pv_414[i];
 								device.WriteParameterValue(ppv, 12000);
                             }
@@ -984,14 +981,14 @@ namespace ConnectionTool
                         if (sendIp)
                         {
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending DHCP-Config");
-							var ppv = device.Parameters.GetParameterValue((ushort)417, 0);
+							var ppv = device.Parameters.GetParameterValue(417, 0);
 							ppv.Value = pv_417;
 							device.WriteParameterValue(ppv, 12000);
                         }
                         else if (sendPvHeater)
                         {
                             this.SetLabel_DeviceNameError(this.text2Check, "Sending Relais Function");
-							var ppv = device.Parameters.GetParameterValue((ushort)1640, 0);
+							var ppv = device.Parameters.GetParameterValue(1640, 0);
 							ppv.Value = pv_1040;
 							device.WriteParameterValue(ppv, 12000);
                         }
@@ -1101,7 +1098,7 @@ namespace ConnectionTool
                 try
                 {
                     ComDLL.Device.ConnectionManager cm = ComDLL.Device.ConnectionManager.Instance;
-                    ComDLL.Device.IProtocolManager protocolManager = cm.GetProtocolManager((Byte)0, this.text2Check, 21062);
+                    ComDLL.Device.IProtocolManager protocolManager = cm.GetProtocolManager(0, this.text2Check, 21062);
 
                     device = new ComDLL.Device.Device(protocolManager);
                     device.Connect(false);

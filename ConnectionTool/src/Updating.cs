@@ -28,7 +28,7 @@ namespace ConnectionTool
         /// </summary>
         internal static void SendRtpCommand(string host, string command)
         {
-            ComDLL.Device.IProtocolManager protocolManager = ComDLL.Device.ConnectionManager.Instance.GetProtocolManager((Byte)0, host, 21062);
+            ComDLL.Device.IProtocolManager protocolManager = ComDLL.Device.ConnectionManager.Instance.GetProtocolManager(0, host, 21062);
             ComDLL.Device.Device device = new ComDLL.Device.Device(protocolManager);
             device.Connect(false);
             try
